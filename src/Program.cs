@@ -422,10 +422,9 @@ class Program
     public static void Print(string text, int speed = 75)
     {
         
-        string tempText = text;
-        for (int i = 0; i < tempText.Length; i++)  
+        for (int i = 0; i < text.Length; i++)  
         {
-            char letter = tempText[i];  
+            char letter = text[i];  
             Console.Write(letter);
             Thread.Sleep(speed);  
         }
